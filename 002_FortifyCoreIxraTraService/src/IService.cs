@@ -1,0 +1,8 @@
+namespace Fortify.Core.IxraTraService
+{
+    public interface IService
+    {
+        void Start();
+        void Stop();
+    }
+}
