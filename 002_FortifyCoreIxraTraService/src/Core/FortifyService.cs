@@ -218,11 +218,11 @@ namespace Fortify.Core.IxraTraService.Core
         {
             try
             {
-                using (TaskService ts = new TaskService())
-                    ts.RootFolder.DeleteTask(NameApplication, exceptionOnNotExists: false);
-
                 using (RegistryKey rk = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true))
                     rk.DeleteValue(NameApplication, throwOnMissingValue: false);
+
+                using (TaskService ts = new TaskService())
+                    ts.RootFolder.DeleteTask(NameApplication, exceptionOnNotExists: false);
             }
             catch (Exception)
             {
