@@ -8,7 +8,8 @@ using Xunit;
 namespace IxraTra.Tests
 {
     /// <summary>
-    /// Starts the service as its users run it (stubs/start-service) and stops it at the end.
+    /// Starts the service as its users run it (stubs/start-service) and the VPN server stand-in,
+    /// and stops both at the end.
     /// </summary>
     public sealed class ServiceFixture : IDisposable
     {
@@ -16,24 +17,35 @@ namespace IxraTra.Tests
         public static string Stubs(params string[] path) => Path.Combine(Root, "stubs", Path.Combine(path));
 
         private static readonly SemaphoreSlim clientsLeft = new SemaphoreSlim(0);
+        private readonly Process vpnServer;
         private readonly Process service;
 
         public ServiceFixture()
         {
-            service = Process.Start(new ProcessStartInfo("bash", $"\"{Stubs("start-service")}\"")
+            vpnServer = Start(Stubs("vpn-server", "start"), "Initialization Sequence Completed", line => { });
+            service = Start(Stubs("start-service"), "is running", line =>
+            {
+                if (line == "ServerPipe.OnClosed")
+                    clientsLeft.Release();
+            });
+        }
+
+        private static Process Start(string script, string ready, Action<string> onLine)
+        {
+            var process = Process.Start(new ProcessStartInfo("bash", $"\"{script}\"")
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true
             });
             string line;
-            while ((line = service.StandardOutput.ReadLine()) != null && !line.Contains("is running")) { }
+            while ((line = process.StandardOutput.ReadLine()) != null && !line.Contains(ready)) { }
             Assert.NotNull(line);
             Task.Run(() =>
             {
-                while ((line = service.StandardOutput.ReadLine()) != null)
-                    if (line == "ServerPipe.OnClosed")
-                        clientsLeft.Release();
+                while ((line = process.StandardOutput.ReadLine()) != null)
+                    onLine(line);
             });
+            return process;
         }
 
         /// <summary>
@@ -63,8 +75,11 @@ namespace IxraTra.Tests
 
         public void Dispose()
         {
-            service.Kill();
-            service.WaitForExit();
+            foreach (var process in new[] { service, vpnServer })
+            {
+                process.Kill();
+                process.WaitForExit();
+            }
         }
     }
 
