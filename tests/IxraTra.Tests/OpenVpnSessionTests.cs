@@ -1,129 +1,125 @@
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
+using Fortify.Core.OpenVPN.Enums;
+using IxraTra.Common;
+using IxraTra.Services;
 using Xunit;
-using static Fortify.Core.IxraTraService.Configuration.PipeCommands;
 
 namespace IxraTra.Tests
 {
+    /// <summary>
+    /// OpenVPN sessions of the service against the VPN server stand-in, through the app's FortifyPipe.
+    /// </summary>
     [Collection("service")]
     public class OpenVpnSessionTests
     {
         private const string User = "tester";
         private const string Password = "S3cret-PIN";
-        private const string Splitter = ServiceClient.Splitter;
+        private readonly FortifyPipe pipe = SingletonApp.FortifyPipe;
 
-        private static readonly string[] States =
+        private async Task StartSession(string password, string numCycles, string smartCard, string ovpn)
         {
-            OpenVpn_GetConnectionState_UnConfigured, OpenVpn_GetConnectionState_Configured, OpenVpn_GetConnectionState_Ready,
-            OpenVpn_GetConnectionState_Connecting, OpenVpn_GetConnectionState_Connected, OpenVpn_GetConnectionState_Disconnect,
-            OpenVpn_GetConnectionState_Reconnect, OpenVpn_GetConnectionState_Corrupted
-        };
-
-        private static string State(ServiceClient service)
-        {
-            service.Post(OpenVpn_GetConnectionState_Send);
-            return service.Until(States.Contains).Last();
+            pipe.OpenVpn_Constructor(User, password, numCycles, smartCard, out bool isfaild);
+            Assert.False(isfaild);
+            Assert.Equal(ConnectionStates.UnConfigured, pipe.OpenVpn_GetConnectionState(out isfaild));
+            pipe.OpenVpn_Configuration("openvpn", ovpn, out isfaild);
+            Assert.Equal(ConnectionStates.Configured, pipe.OpenVpn_GetConnectionState(out isfaild));
+            Assert.True(await pipe.OpenVpn_Start());
+            Assert.Equal(ConnectionStates.Ready, pipe.OpenVpn_GetConnectionState(out isfaild));
         }
 
-        private static void StartSession(ServiceClient service, string password, string numCycles, string smartCard, string ovpn)
+        private void EndSession()
         {
-            Assert.Equal(OpenVPN_Constructor_Recive, service.Send(OpenVPN_Constructor_Send, User, password, numCycles, smartCard));
-            Assert.Equal(OpenVpn_Configuration_Recive, service.Send(OpenVpn_Configuration_Send, "openvpn", ovpn));
-            Assert.Equal(OpenVpn_Start_Recive, service.Send(OpenVpn_Start_Send));
-            Assert.Equal(OpenVpn_GetConnectionState_Ready, State(service));
-        }
-
-        private static void EndSession(ServiceClient service)
-        {
-            service.Post(OpenVpn_Dispose_Send);
-            service.Until(OpenVpn_Dispose_Recive);
+            pipe.OpenVpn_Dispose(out bool isfaild);
+            Assert.False(isfaild);
         }
 
         [Fact]
-        public void Session_ConnectsDisconnectsAndReconnects()
+        public async Task Session_ConnectsDisconnectsAndReconnects()
         {
-            using (var service = new ServiceClient())
+            using (var events = new PipeEvents(pipe))
             {
-                StartSession(service, Password, "3", "False", ServiceFixture.Stubs("vpn-server", "client.ovpn"));
+                await StartSession(Password, "3", "False", ServiceFixture.Stubs("vpn-server", "client.ovpn"));
 
-                service.Post(OpenVpn_Connect_Send);
-                Assert.StartsWith(OpenVpn_OnConnecting, service.Until(OpenVpn_Connect_Recive).First());
-                Assert.Equal(OpenVpn_OnConnected + Splitter + "127.0.0.1", service.Until(OpenVpn_OnConnected).Last());
-                Assert.Equal(OpenVpn_GetConnectionState_Connected, State(service));
+                Assert.True(await pipe.OpenVpn_Connect());
+                Assert.StartsWith("OnConnecting", events.Until("OnConnecting").Single());
+                Assert.Equal("OnConnected 127.0.0.1", events.Until("OnConnected").Last());
+                Assert.Equal(ConnectionStates.Connected, pipe.OpenVpn_GetConnectionState(out bool isfaild));
 
-                service.Post(OpenVpn_Disconnect_Send);
-                Assert.StartsWith(OpenVpn_OnDisconnected, service.Until(OpenVpn_Disconnect_Recive).First());
-                Assert.Equal(OpenVpn_GetConnectionState_Disconnect, State(service));
+                Assert.True(await pipe.OpenVpn_Disconnect());
+                events.Until("OnDisconnected");
+                Assert.Equal(ConnectionStates.Disconnect, pipe.OpenVpn_GetConnectionState(out isfaild));
 
-                service.Post(OpenVpn_Connect_Send);
-                service.Until(OpenVpn_OnConnected);
+                Assert.True(await pipe.OpenVpn_Connect());
+                events.Until("OnConnected");
 
-                service.Post(OpenVpn_Reconnect_Send);
-                Assert.StartsWith(OpenVpn_OnReconnecting, service.Until(OpenVpn_Reconnect_Recive).First());
-                service.Until(OpenVpn_OnConnected);
+                Assert.True(await pipe.OpenVpn_Reconnect());
+                Assert.StartsWith("OnReconnecting", events.Until("OnReconnecting").Single());
+                events.Until("OnConnected");
 
-                EndSession(service);
+                EndSession();
             }
         }
 
         [Fact]
-        public void WrongPassword_CorruptsTheSession()
+        public async Task WrongPassword_CorruptsTheSession()
         {
-            using (var service = new ServiceClient())
+            using (var events = new PipeEvents(pipe))
             {
-                StartSession(service, "wrong", "3", "False", ServiceFixture.Stubs("vpn-server", "client.ovpn"));
-                service.Post(OpenVpn_Connect_Send);
-                service.Until(OpenVpn_OnCorrupted);
-                Assert.Equal(OpenVpn_GetConnectionState_Corrupted, State(service));
-                EndSession(service);
+                await StartSession("wrong", "3", "False", ServiceFixture.Stubs("vpn-server", "client.ovpn"));
+                await pipe.OpenVpn_Connect();
+                events.Until("OnCorrupted");
+                Assert.Equal(ConnectionStates.Corrupted, pipe.OpenVpn_GetConnectionState(out bool isfaild));
+                EndSession();
             }
         }
 
         [Fact]
-        public void UnreachableServer_EndsTheCycleAndRefusesUntilRemoved()
+        public async Task UnreachableServer_EndsTheCycleAndRefusesUntilRemoved()
         {
             var ovpn = Path.Combine(Path.GetTempPath(), "ixratra-unreachable.ovpn");
-            using (var service = new ServiceClient())
+            pipe.ovpn_WriteAllText(ovpn,
+                $"client\ndev tun\nproto tcp-client\nremote 127.0.0.1 9\nconnect-retry 1 1\nnobind\nca {ServiceFixture.Stubs("vpn-server", "ca.crt")}\nauth-user-pass\n",
+                out bool isfaild);
+            using (var events = new PipeEvents(pipe))
             {
-                Assert.Equal(ovpn_Write_Recive, service.Send(ovpn_Write_Send, ovpn,
-                    $"client\ndev tun\nproto tcp-client\nremote 127.0.0.1 9\nconnect-retry 1 1\nnobind\nca {ServiceFixture.Stubs("vpn-server", "ca.crt")}\nauth-user-pass\n"));
-                StartSession(service, Password, "5", "False", ovpn);
-                Assert.Equal(OpenVPN_NumCycleOfReconnecting_Recive, service.Send(OpenVPN_NumCycleOfReconnecting_Send, "2"));
+                await StartSession(Password, "5", "False", ovpn);
+                pipe.OpenVpn_NumCycleOfReconnecting("2", out isfaild);
 
-                service.Post(OpenVpn_Connect_Send);
-                var events = service.Until(OpenVpn_OnEndCycle);
-                Assert.Equal(2, events.Count(m => m.StartsWith(OpenVpn_OnReconnecting)));
-                Assert.Equal(OpenVpn_GetConnectionState_Disconnect, State(service));
+                await pipe.OpenVpn_Connect();
+                Assert.Equal(2, events.Until("OnEndCycle").Count(e => e.StartsWith("OnReconnecting")));
+                Assert.Equal(ConnectionStates.Disconnect, pipe.OpenVpn_GetConnectionState(out isfaild));
 
-                service.Post(OpenVpn_Connect_Send);
-                Assert.DoesNotContain(service.Until(OpenVpn_Connect_Recive), m => m.StartsWith(OpenVpn_OnConnecting));
+                await pipe.OpenVpn_Connect();
+                Assert.Equal(ConnectionStates.Disconnect, pipe.OpenVpn_GetConnectionState(out isfaild));
+                Assert.Empty(events.TakeAll());
 
-                Assert.Equal(OpenVpn_RemoveRefuseRun_Recive, service.Send(OpenVpn_RemoveRefuseRun_Send));
-                service.Post(OpenVpn_Connect_Send);
-                Assert.StartsWith(OpenVpn_OnConnecting, service.Until(OpenVpn_Connect_Recive).First());
-                service.Until(OpenVpn_OnReconnecting);
-                EndSession(service);
+                pipe.OpenVpn_RemoveRefuseRun(out isfaild);
+                await pipe.OpenVpn_Connect();
+                events.Until("OnConnecting");
+                events.Until("OnReconnecting");
+                EndSession();
             }
         }
 
         [Fact]
-        public void SmartCard_PinIsAnsweredOnlyWhenEnabled()
+        public async Task SmartCard_PinIsAnsweredOnlyWhenEnabled()
         {
             var smartcard = ServiceFixture.Stubs("vpn-server", "smartcard.ovpn");
-            using (var service = new ServiceClient())
+            using (var events = new PipeEvents(pipe))
             {
-                StartSession(service, Password, "3", "False", smartcard);
-                service.Post(OpenVpn_Connect_Send);
-                service.Until(OpenVpn_Connect_Recive);
-                System.Threading.Thread.Sleep(4000);
-                Assert.Equal(OpenVpn_GetConnectionState_Connecting, State(service));
-                EndSession(service);
+                await StartSession(Password, "3", "False", smartcard);
+                await pipe.OpenVpn_Connect();
+                await Task.Delay(4000);
+                Assert.Equal(ConnectionStates.Connecting, pipe.OpenVpn_GetConnectionState(out bool isfaild));
+                EndSession();
 
-                StartSession(service, Password, "3", "False", smartcard);
-                Assert.Equal(OpenVPN_EnableSmartCard_Recive, service.Send(OpenVPN_EnableSmartCard_Send, "True"));
-                service.Post(OpenVpn_Connect_Send);
-                service.Until(OpenVpn_OnConnected);
-                EndSession(service);
+                await StartSession(Password, "3", "False", smartcard);
+                pipe.OpenVPN_EnableSmartCard_Send("True", out isfaild);
+                await pipe.OpenVpn_Connect();
+                events.Until("OnConnected");
+                EndSession();
             }
         }
     }

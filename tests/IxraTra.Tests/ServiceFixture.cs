@@ -1,9 +1,11 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Threading;
 using System.Threading.Tasks;
 using Xunit;
+
+// The service holds the one pipe instance and the API stand-in one port: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace IxraTra.Tests
 {
@@ -16,23 +18,15 @@ namespace IxraTra.Tests
         public static readonly string Root = FindRoot();
         public static string Stubs(params string[] path) => Path.Combine(Root, "stubs", Path.Combine(path));
 
-        private static readonly SemaphoreSlim clientsLeft = new SemaphoreSlim(0);
-        private readonly Process vpnServer;
-        private readonly Process service;
+        private readonly Process vpnServer = Start("bash", Stubs("vpn-server", "start"), "Initialization Sequence Completed");
+        private readonly Process service = Start("bash", Stubs("start-service"), "is running");
 
-        public ServiceFixture()
+        /// <summary>
+        /// Starts a program and waits for the line that says it is ready.
+        /// </summary>
+        public static Process Start(string fileName, string path, string ready, string arguments = "")
         {
-            vpnServer = Start(Stubs("vpn-server", "start"), "Initialization Sequence Completed", line => { });
-            service = Start(Stubs("start-service"), "is running", line =>
-            {
-                if (line == "ServerPipe.OnClosed")
-                    clientsLeft.Release();
-            });
-        }
-
-        private static Process Start(string script, string ready, Action<string> onLine)
-        {
-            var process = Process.Start(new ProcessStartInfo("bash", $"\"{script}\"")
+            var process = Process.Start(new ProcessStartInfo(fileName, $"\"{path}\" {arguments}")
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true
@@ -40,21 +34,8 @@ namespace IxraTra.Tests
             string line;
             while ((line = process.StandardOutput.ReadLine()) != null && !line.Contains(ready)) { }
             Assert.NotNull(line);
-            Task.Run(() =>
-            {
-                while ((line = process.StandardOutput.ReadLine()) != null)
-                    onLine(line);
-            });
+            Task.Run(() => process.StandardOutput.ReadToEnd());
             return process;
-        }
-
-        /// <summary>
-        /// Waits until the service saw a client leave and listens again. Unlike Windows, a Unix
-        /// client connecting before that lands in the old, closing instance.
-        /// </summary>
-        public static void WaitForClientLeft()
-        {
-            Assert.True(clientsLeft.Wait(10000), "the service did not see the client leave");
         }
 
         public static string Run(string fileName, string arguments)
@@ -73,13 +54,16 @@ namespace IxraTra.Tests
             return dir;
         }
 
+        public static void Stop(Process process)
+        {
+            process.Kill();
+            process.WaitForExit();
+        }
+
         public void Dispose()
         {
-            foreach (var process in new[] { service, vpnServer })
-            {
-                process.Kill();
-                process.WaitForExit();
-            }
+            Stop(service);
+            Stop(vpnServer);
         }
     }
 

@@ -1,31 +1,36 @@
+using System;
+using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using System.Net.NetworkInformation;
+using System.Threading;
+using IxraTra.Common;
+using IxraTra.Services;
 using Microsoft.Win32;
 using Xunit;
-using static Fortify.Core.IxraTraService.Configuration.PipeCommands;
+using static IxraTra.Util.ExtensionMethods.SettingApp;
 
 namespace IxraTra.Tests
 {
+    /// <summary>
+    /// The service's jobs, through the app's FortifyPipe as SplashScreen and the windows call it.
+    /// </summary>
     [Collection("service")]
     public class ServiceJobsTests
     {
-        private const string RunKey = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Run";
+        private readonly FortifyPipe pipe = SingletonApp.FortifyPipe;
 
         [Fact]
         public void AllUserStartup_IsAddedThenRemoved()
         {
-            using (var service = new ServiceClient())
-            {
-                var app = Path.Combine(Path.GetTempPath(), "IxraTra Dir", "IxraTra.exe");
-                Assert.Equal(AddApplicationToAllUserStartup_Recive, service.Send(AddApplicationToAllUserStartup_Send, app));
-                Assert.Equal(IsApplicationAllUserRegistried_true, service.Send(IsApplicationAllUserRegistried_Send));
-                using (var run = Registry.LocalMachine.OpenSubKey(RunKey))
-                    Assert.Equal($"\"{app}\"", run.GetValue("IxraTra"));
+            pipe.AddApplicationToAllUserStartup(out bool isfaild);
+            Assert.False(isfaild);
+            Assert.True(pipe.IsApplicationAllUserRegistried(out isfaild));
+            using (var run = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run"))
+                Assert.Equal($"\"{typeof(FortifyPipe).Assembly.Location}\"", run.GetValue("IxraTra"));
 
-                Assert.Equal(RemoveApplicationFromAllUserStartup_Recive, service.Send(RemoveApplicationFromAllUserStartup_Send));
-                Assert.Equal(IsApplicationAllUserRegistried_false, service.Send(IsApplicationAllUserRegistried_Send));
-            }
+            pipe.RemoveApplicationFromAllUserStartup(out isfaild);
+            Assert.False(pipe.IsApplicationAllUserRegistried(out isfaild));
+            Assert.False(isfaild);
         }
 
         [Fact]
@@ -34,9 +39,8 @@ namespace IxraTra.Tests
             ServiceFixture.Run("ip", "tuntap del dev IxraTra mode tap");
             try
             {
-                using (var service = new ServiceClient())
-                    Assert.Equal(GetIfExistTap_CallLogical_vpn_Tab_true,
-                        service.Send(GetIfExistTap_CallLogical_vpn_Tab_Send, ServiceFixture.Stubs("bin", "tapctl"), "oemvista.inf", "tapinstall"));
+                Assert.True(pipe.GetIfExistTap_CallLogical_vpn_Tab(ServiceFixture.Stubs("bin", "tapctl"), oemvista_inf_Path, tabinstall_Path, out bool isfaild));
+                Assert.False(isfaild);
                 Assert.Contains(NetworkInterface.GetAllNetworkInterfaces(), n => n.Name == "IxraTra");
             }
             finally
@@ -48,14 +52,24 @@ namespace IxraTra.Tests
         [Fact]
         public void KillSwitch_BlocksThenAllows()
         {
-            var netsh = ServiceFixture.Stubs("bin", "netsh");
-            using (var service = new ServiceClient())
-            {
-                Assert.Equal(OpenVPN_EnableKillSwitch_Recive, service.Send(OpenVPN_EnableKillSwitch_Send, "True"));
-                Assert.Contains("blockinbound,blockoutbound", ServiceFixture.Run(netsh, "advfirewall show allprofiles firewallpolicy"));
+            pipe.OpenVPN_EnableKillSwitch_Send("True", out bool isfaild);
+            Assert.False(isfaild);
+            WaitForFirewallPolicy("blockinbound,blockoutbound");
 
-                Assert.Equal(OpenVPN_EnableKillSwitch_Recive, service.Send(OpenVPN_EnableKillSwitch_Send, "False"));
-                Assert.Contains("allowinbound,allowoutbound", ServiceFixture.Run(netsh, "advfirewall show allprofiles firewallpolicy"));
+            pipe.OpenVPN_EnableKillSwitch_Send("False", out isfaild);
+            WaitForFirewallPolicy("allowinbound,allowoutbound");
+        }
+
+        /// <summary>
+        /// Enabling does not wait for the service's reply, so the policy is polled.
+        /// </summary>
+        private static void WaitForFirewallPolicy(string policy)
+        {
+            var stopwatch = Stopwatch.StartNew();
+            while (!ServiceFixture.Run(ServiceFixture.Stubs("bin", "netsh"), "advfirewall show allprofiles firewallpolicy").Contains(policy))
+            {
+                Assert.True(stopwatch.ElapsedMilliseconds < 10000, "firewall policy is not " + policy);
+                Thread.Sleep(50);
             }
         }
 
@@ -64,17 +78,18 @@ namespace IxraTra.Tests
         {
             var path = Path.GetTempFileName();
             var contents = "client\r\ndev tun\nremote 127.0.0.1 1194 udp\n<ca>\nAÉ✓\n</ca>\n";
-            using (var service = new ServiceClient())
-                Assert.Equal(ovpn_Write_Recive, service.Send(ovpn_Write_Send, path, contents));
+            pipe.ovpn_WriteAllText(path, contents, out bool isfaild);
+            Assert.False(isfaild);
             Assert.Equal(contents, File.ReadAllText(path));
         }
 
         [Fact]
-        public void Service_ListensAgainAfterAClientLeaves()
+        public void Service_ListensAgainAfterTheClientLeaves()
         {
-            foreach (var _ in Enumerable.Range(0, 3))
-                using (var service = new ServiceClient())
-                    Assert.Equal(OpenVPN_EnableSmartCard_Recive, service.Send(OpenVPN_EnableSmartCard_Send, "True"));
+            Assert.True(pipe.ResetInitClientService());
+            Assert.True(pipe.ResetInitClientService());
+            pipe.IsApplicationAllUserRegistried(out bool isfaild);
+            Assert.False(isfaild);
         }
     }
 }

@@ -89,25 +89,25 @@ namespace IxraTra.Services
                         PipeCommands.OpenVPN_EnableKillSwitch.Set(0, true);
                         break;
                     case "{7991E12E-87C5-42E0-8A20-634E36DE7DDE}":
-                        PipeCommands.OpenVpn_GetConnectionState.Set(ConnectionStates.Idle, true);
+                        PipeCommands.OpenVpn_GetConnectionState.Set(ConnectionStates.UnConfigured, true);
                         break;
                     case "{8673A38E-8DC8-4A67-8E41-170BC00F1A9D}":
-                        PipeCommands.OpenVpn_GetConnectionState.Set(ConnectionStates.Connecting, true);
+                        PipeCommands.OpenVpn_GetConnectionState.Set(ConnectionStates.Configured, true);
                         break;
                     case "{AF180F99-D60C-4B3B-B71B-9AA59A472354}":
-                        PipeCommands.OpenVpn_GetConnectionState.Set(ConnectionStates.Connected, true);
+                        PipeCommands.OpenVpn_GetConnectionState.Set(ConnectionStates.Ready, true);
                         break;
                     case "{1D698192-0B92-4B3D-8C66-4488FDBFC5BB}":
-                        PipeCommands.OpenVpn_GetConnectionState.Set(ConnectionStates.Disconnecting, true);
+                        PipeCommands.OpenVpn_GetConnectionState.Set(ConnectionStates.Connecting, true);
                         break;
                     case "{ADBEA799-FD20-4197-85A7-6F9280F51EB0}":
-                        PipeCommands.OpenVpn_GetConnectionState.Set(ConnectionStates.Disconnected, true);
+                        PipeCommands.OpenVpn_GetConnectionState.Set(ConnectionStates.Connected, true);
                         break;
                     case "{01DB85CF-2CB4-43F4-90F4-858C017107B0}":
-                        PipeCommands.OpenVpn_GetConnectionState.Set(ConnectionStates.Reconnecting, true);
+                        PipeCommands.OpenVpn_GetConnectionState.Set(ConnectionStates.Disconnect, true);
                         break;
                     case "{30935CDC-C51E-4CC4-AA25-75BFCE6375E1}":
-                        PipeCommands.OpenVpn_GetConnectionState.Set(ConnectionStates.EndCycle, true);
+                        PipeCommands.OpenVpn_GetConnectionState.Set(ConnectionStates.Reconnect, true);
                         break;
                     case "{72AF34E7-5B4D-45FC-BBE4-E02C126E3392}":
                         PipeCommands.OpenVpn_GetConnectionState.Set(ConnectionStates.Corrupted, true);

@@ -49,5 +49,22 @@ namespace IxraTra.Views
 
 
         }
+
+        private async void Login_Click(object sender, RoutedEventArgs e)
+        {
+            Email.GetBindingExpression(TextBox.TextProperty).UpdateSource();
+            var result = await ((ViewModels.LoginViewModel)DataContext).LoginAsync(Password.Password);
+            if (result.IsFine)
+            {
+                var splash = new SplashScreen(true);
+                Application.Current.MainWindow = splash;
+                splash.Show();
+                Close();
+            }
+            else
+            {
+                MessageBox.Show(result.Content?.message ?? result.Exception?.Message, "Login", MessageBoxButton.OK, MessageBoxImage.Error);
+            }
+        }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows;
-using IxraTra.Models;
 using IxraTra.Util.ExtensionMethods;
 
 namespace IxraTra.ViewModels.Base

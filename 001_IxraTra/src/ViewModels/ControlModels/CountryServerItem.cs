@@ -1,5 +1,4 @@
 using System.Windows.Media;
-using IxraTra.Models;
 using IxraTra.ViewModels.Base;
 
 namespace IxraTra.ViewModels.ControlModels

@@ -43,7 +43,7 @@ namespace Fortify.Core.PipeService.PipeServiceAction
             });
         }
 
-        private static byte[] ReadExactly(Stream stream, int count)
+        protected static byte[] ReadExactly(Stream stream, int count)
         {
             var buffer = new byte[count];
             for (int read = 0, n; read < count; read += n)

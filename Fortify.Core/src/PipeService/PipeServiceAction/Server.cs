@@ -25,6 +25,8 @@ namespace Fortify.Core.PipeService.PipeServiceAction
                 {
                     return;
                 }
+                // An empty message tells the client that this instance took it (see Client.Connect).
+                Write(string.Empty);
                 OnConnected?.Invoke(new PipeServiceInfo(null));
                 onConnected?.Invoke(this);
             });

@@ -1,0 +1,8 @@
+namespace IxraTra.Services.DTOs.Authentication
+{
+    public class GuestUser
+    {
+        public string email { get; set; }
+        public string password { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace IxraTra.Services.DTOs.Authentication
+{
+    public class LogoutDto
+    {
+        public string message { get; set; }
+    }
+}

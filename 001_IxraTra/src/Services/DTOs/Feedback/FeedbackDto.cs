@@ -1,0 +1,7 @@
+namespace IxraTra.Services.DTOs.Feedback
+{
+    public class FeedbackDto
+    {
+        public string message { get; set; }
+    }
+}
