@@ -4,6 +4,7 @@ using System.Net;
 using System.Threading.Tasks;
 using IxraTra.Services;
 using IxraTra.Services.helper;
+using IxraTra.Util.Extensions;
 using IxraTra.Util.Security;
 using Xunit;
 
@@ -109,16 +110,18 @@ namespace IxraTra.Tests
         }
 
         [Fact]
-        public void SecureSettingApp_SavesAndReadsBack()
+        public void SecureSettingApp_SavesAndReadsBackThePremiumFlagTheSplashRoutesBy()
         {
             SecureSettingApp.SaveEmail("user@example.com");
             SecureSettingApp.SaveToken("token-1");
             SecureSettingApp.SaveIsPremium(true);
             Assert.True(SecureSettingApp.IsSecureExist());
             Assert.Equal("token-1", SecureSettingApp.GetToken());
-            Assert.Equal("True", SecureSettingApp.GetIsPremium());
+            Assert.True(SecureSettingApp.GetIsPremium().ParseToBoolean());
 
+            SecureSettingApp.SaveIsPremium(false);
             SecureSettingApp.SaveToken("");
+            Assert.False(SecureSettingApp.GetIsPremium().ParseToBoolean());
             Assert.False(SecureSettingApp.IsSecureExist());
         }
     }
