@@ -76,6 +76,20 @@ namespace IxraTra.Tests
         }
 
         [Fact]
+        public async Task MissingOpenVpnProgram_CorruptsTheSessionAndStartStillAnswers()
+        {
+            using (var events = new PipeEvents(pipe))
+            {
+                pipe.OpenVpn_Constructor(User, Password, "3", "False", out bool isfaild);
+                pipe.OpenVpn_Configuration("/nonexistent/openvpn", ServiceFixture.Stubs("vpn-server", "client.ovpn"), out isfaild);
+                Assert.True(await pipe.OpenVpn_Start());
+                events.Until("OnCorrupted");
+                Assert.Equal(ConnectionStates.Corrupted, pipe.OpenVpn_GetConnectionState(out isfaild));
+                EndSession();
+            }
+        }
+
+        [Fact]
         public async Task UnreachableServer_EndsTheCycleAndRefusesUntilRemoved()
         {
             var ovpn = Path.Combine(Path.GetTempPath(), "ixratra-unreachable.ovpn");
