@@ -24,9 +24,9 @@ namespace IxraTra.Tests
         /// <summary>
         /// Starts a program and waits for the line that says it is ready.
         /// </summary>
-        public static Process Start(string fileName, string path, string ready, string arguments = "")
+        public static Process Start(string fileName, string path, string ready)
         {
-            var process = Process.Start(new ProcessStartInfo(fileName, $"\"{path}\" {arguments}")
+            var process = Process.Start(new ProcessStartInfo(fileName, $"\"{path}\"")
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true
