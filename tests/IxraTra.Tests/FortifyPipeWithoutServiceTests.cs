@@ -1,5 +1,6 @@
 using System.Threading.Tasks;
 using Fortify.Core.OpenVPN.Enums;
+using Fortify.Core.PipeService.PipeServiceAction;
 using IxraTra.Services;
 using Xunit;
 
@@ -23,6 +24,36 @@ namespace IxraTra.Tests
                 Assert.True(isfaild);
                 Assert.False(await pipe.OpenVpn_Connect());
             }
+        }
+
+        [Fact]
+        public async Task Calls_ReportFailureWhenTheServiceLeavesBeforeReplying()
+        {
+            using (ServiceLeavingOnFirstCommand())
+            using (var pipe = new FortifyPipe())
+            {
+                var start = pipe.OpenVpn_Start();
+                Assert.Same(start, await Task.WhenAny(start, Task.Delay(10000)));
+                Assert.False(await start);
+
+                using (ServiceLeavingOnFirstCommand())
+                {
+                    Assert.True(pipe.ResetInitClientService());
+                    var isfaild = Task.Run(() => { pipe.IsApplicationAllUserRegistried(out bool faild); return faild; });
+                    Assert.Same(isfaild, await Task.WhenAny(isfaild, Task.Delay(10000)));
+                    Assert.True(await isfaild);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The service's end of the pipe, closed when the first command arrives.
+        /// </summary>
+        private static Server ServiceLeavingOnFirstCommand()
+        {
+            var server = new Server("FortifyPipe", p => p.StartStringReaderAsync());
+            server.OnReceived += info => server.Dispose();
+            return server;
         }
     }
 }

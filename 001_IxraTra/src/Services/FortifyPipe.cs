@@ -160,9 +160,10 @@ namespace IxraTra.Services
             // to tell it apart from a real "not registered" reply.
             if (isfaild) { isfaild = RefreshInitClientService(); return false; }
 
-            // Blocks the calling thread until the reply arrives. There is no time limit beyond
-            // what WaitingWhile itself applies.
-            HelperExtentions.WaitingWhile(() => PipeCommands.IsApplicationAllUserRegistried.IsWaitingResult);
+            // Blocks the calling thread until the reply arrives or the service closes the pipe;
+            // the latter sets isfaild.
+            HelperExtentions.WaitingWhile(() => PipeCommands.IsApplicationAllUserRegistried.IsWaitingResult && ClientPipe.IsConnected);
+            isfaild = PipeCommands.IsApplicationAllUserRegistried.IsWaitingResult;
 
             PipeCommands.IsApplicationAllUserRegistried.Reset();
             // Result is read after Reset, so Reset has to leave Result intact for the reply to be
@@ -175,7 +176,8 @@ namespace IxraTra.Services
             // executable's assembly.
             ClientPipe.SendString("{5B64A996-505B-41AA-82FD-77AB2677B640}" + Splitter + Assembly.GetExecutingAssembly().Location, out isfaild);
             if (isfaild) { isfaild = RefreshInitClientService(); return; }
-            HelperExtentions.WaitingWhile(() => PipeCommands.AddApplicationToAllUserStartup.IsWaitingResult);
+            HelperExtentions.WaitingWhile(() => PipeCommands.AddApplicationToAllUserStartup.IsWaitingResult && ClientPipe.IsConnected);
+            isfaild = PipeCommands.AddApplicationToAllUserStartup.IsWaitingResult;
             PipeCommands.AddApplicationToAllUserStartup.Reset();
         }
         public void RemoveApplicationFromAllUserStartup(out bool isfaild)
@@ -183,7 +185,8 @@ namespace IxraTra.Services
             ClientPipe.SendString("{B8201194-EE02-4A8F-90FB-A0286F38D97D}", out isfaild);
             if (isfaild) { isfaild = RefreshInitClientService(); return; }
 
-            HelperExtentions.WaitingWhile(() => PipeCommands.RemoveApplicationFromAllUserStartup.IsWaitingResult);
+            HelperExtentions.WaitingWhile(() => PipeCommands.RemoveApplicationFromAllUserStartup.IsWaitingResult && ClientPipe.IsConnected);
+            isfaild = PipeCommands.RemoveApplicationFromAllUserStartup.IsWaitingResult;
             PipeCommands.RemoveApplicationFromAllUserStartup.Reset();
         }
 
@@ -194,7 +197,8 @@ namespace IxraTra.Services
             ClientPipe.SendString("{FD779493-41EF-4E63-A5FD-31EF0374BB07}" + Splitter + tapctl_path + Splitter + oemvista_inf_path + Splitter + tabinstall_path, out isfaild);
             if (isfaild) { isfaild = RefreshInitClientService(); return false; }
 
-            HelperExtentions.WaitingWhile(() => PipeCommands.GetIfExistTap_CallLogical_vpn_Tab.IsWaitingResult);
+            HelperExtentions.WaitingWhile(() => PipeCommands.GetIfExistTap_CallLogical_vpn_Tab.IsWaitingResult && ClientPipe.IsConnected);
+            isfaild = PipeCommands.GetIfExistTap_CallLogical_vpn_Tab.IsWaitingResult;
             PipeCommands.GetIfExistTap_CallLogical_vpn_Tab.Reset();
             return PipeCommands.GetIfExistTap_CallLogical_vpn_Tab.Result;
         }
@@ -207,7 +211,8 @@ namespace IxraTra.Services
             ClientPipe.SendString("{9DF6BD32-0262-4017-95B1-5650E23C51EF}" + Splitter + username + Splitter + password + Splitter + numCycleOfReconnecting + Splitter + enableSmartCard, out isfaild);
             if (isfaild) { isfaild = RefreshInitClientService(); return; }
 
-            HelperExtentions.WaitingWhile(() => PipeCommands.OpenVPN_Constructor.IsWaitingResult);
+            HelperExtentions.WaitingWhile(() => PipeCommands.OpenVPN_Constructor.IsWaitingResult && ClientPipe.IsConnected);
+            isfaild = PipeCommands.OpenVPN_Constructor.IsWaitingResult;
             PipeCommands.OpenVPN_Constructor.Reset();
         }
 
@@ -216,7 +221,8 @@ namespace IxraTra.Services
             ClientPipe.SendString("{489A0926-AB2F-4636-A87B-E90478515517}" + Splitter + numCycleOfReconnecting, out isfaild);
             if (isfaild) { isfaild = RefreshInitClientService(); return; }
 
-            HelperExtentions.WaitingWhile(() => PipeCommands.OpenVPN_NumCycleOfReconnecting.IsWaitingResult);
+            HelperExtentions.WaitingWhile(() => PipeCommands.OpenVPN_NumCycleOfReconnecting.IsWaitingResult && ClientPipe.IsConnected);
+            isfaild = PipeCommands.OpenVPN_NumCycleOfReconnecting.IsWaitingResult;
             PipeCommands.OpenVPN_NumCycleOfReconnecting.Reset();
         }
 
@@ -225,7 +231,8 @@ namespace IxraTra.Services
             ClientPipe.SendString("{D064D47D-8C67-4F22-ABBD-3D1E59FEDA34}" + Splitter + enableSmartCard, out isfaild);
             if (isfaild) { isfaild = RefreshInitClientService(); return; }
 
-            HelperExtentions.WaitingWhile(() => PipeCommands.OpenVPN_EnableSmartCard.IsWaitingResult);
+            HelperExtentions.WaitingWhile(() => PipeCommands.OpenVPN_EnableSmartCard.IsWaitingResult && ClientPipe.IsConnected);
+            isfaild = PipeCommands.OpenVPN_EnableSmartCard.IsWaitingResult;
             PipeCommands.OpenVPN_EnableSmartCard.Reset();
         }
 
@@ -237,7 +244,8 @@ namespace IxraTra.Services
             // When enabling, the result is marked set here, the same call the reply handler makes,
             // so the wait below does not depend on a reply from the service.
             if (bool.Parse(enableKillSwitch)) PipeCommands.OpenVPN_EnableKillSwitch.Set(0, true);
-            HelperExtentions.WaitingWhile(() => PipeCommands.OpenVPN_EnableKillSwitch.IsWaitingResult);
+            HelperExtentions.WaitingWhile(() => PipeCommands.OpenVPN_EnableKillSwitch.IsWaitingResult && ClientPipe.IsConnected);
+            isfaild = PipeCommands.OpenVPN_EnableKillSwitch.IsWaitingResult;
             PipeCommands.OpenVPN_EnableKillSwitch.Reset();
         }
 
@@ -248,7 +256,8 @@ namespace IxraTra.Services
             // the two.
             if (isfaild) { isfaild = RefreshInitClientService(); return ConnectionStates.Idle; }
 
-            HelperExtentions.WaitingWhile(() => PipeCommands.OpenVpn_GetConnectionState.IsWaitingResult);
+            HelperExtentions.WaitingWhile(() => PipeCommands.OpenVpn_GetConnectionState.IsWaitingResult && ClientPipe.IsConnected);
+            isfaild = PipeCommands.OpenVpn_GetConnectionState.IsWaitingResult;
             PipeCommands.OpenVpn_GetConnectionState.Reset();
             return PipeCommands.OpenVpn_GetConnectionState.Result;
         }
@@ -258,7 +267,8 @@ namespace IxraTra.Services
             ClientPipe.SendString("{964F78EB-ED1F-4904-8D4A-90D5E742D01C}" + Splitter + openvpnPath + Splitter + ovpnPath, out isfaild);
             if (isfaild) { isfaild = RefreshInitClientService(); return; }
 
-            HelperExtentions.WaitingWhile(() => PipeCommands.OpenVpn_Configuration.IsWaitingResult);
+            HelperExtentions.WaitingWhile(() => PipeCommands.OpenVpn_Configuration.IsWaitingResult && ClientPipe.IsConnected);
+            isfaild = PipeCommands.OpenVpn_Configuration.IsWaitingResult;
             PipeCommands.OpenVpn_Configuration.Reset();
         }
 
@@ -271,11 +281,12 @@ namespace IxraTra.Services
             // SendString returns something awaitable and also reports failure through an out
             // value. That value is checked only after the await.
             await ClientPipe.SendString("{9BC1205F-1973-41CC-B7CF-D0F8AEFC6699}", out bool isfaild);
-            // The loop has no time limit. It ends only when the reply handler marks the result
-            // set.
+            // The loop has no time limit. It ends when the reply handler marks the result set, or
+            // with false when the service closes the pipe first.
             if (isfaild) { RefreshInitClientService(); return false; };
 
-            while (PipeCommands.OpenVpn_Start.IsWaitingResult) await Task.Delay(40);
+            while (PipeCommands.OpenVpn_Start.IsWaitingResult && ClientPipe.IsConnected) await Task.Delay(40);
+            if (PipeCommands.OpenVpn_Start.IsWaitingResult) return false;
 
             PipeCommands.OpenVpn_Start.Reset();
             return true;
@@ -285,7 +296,8 @@ namespace IxraTra.Services
             await ClientPipe.SendString("{A93E4CF8-AE35-4A2C-9065-F68FA3C40054}", out bool isfaild);
             if (isfaild) { RefreshInitClientService(); return false; };
 
-            while (PipeCommands.OpenVpn_Connect.IsWaitingResult) await Task.Delay(40);
+            while (PipeCommands.OpenVpn_Connect.IsWaitingResult && ClientPipe.IsConnected) await Task.Delay(40);
+            if (PipeCommands.OpenVpn_Connect.IsWaitingResult) return false;
 
             PipeCommands.OpenVpn_Connect.Reset();
             return true;
@@ -295,7 +307,8 @@ namespace IxraTra.Services
             await ClientPipe.SendString("{9DFCE295-48C7-476E-9084-798413706711}", out bool isfaild);
             if (isfaild) { RefreshInitClientService(); return false; };
 
-            while (PipeCommands.OpenVpn_Disconnect.IsWaitingResult) await Task.Delay(40);
+            while (PipeCommands.OpenVpn_Disconnect.IsWaitingResult && ClientPipe.IsConnected) await Task.Delay(40);
+            if (PipeCommands.OpenVpn_Disconnect.IsWaitingResult) return false;
 
             PipeCommands.OpenVpn_Disconnect.Reset();
             return true;
@@ -305,7 +318,8 @@ namespace IxraTra.Services
             await ClientPipe.SendString("{DFFF30BD-D958-458C-B0B5-F7D4949ECA2B}", out bool isfaild);
             if (isfaild) { RefreshInitClientService(); return false; };
 
-            while (PipeCommands.OpenVpn_Reconnect.IsWaitingResult) await Task.Delay(40);
+            while (PipeCommands.OpenVpn_Reconnect.IsWaitingResult && ClientPipe.IsConnected) await Task.Delay(40);
+            if (PipeCommands.OpenVpn_Reconnect.IsWaitingResult) return false;
 
             PipeCommands.OpenVpn_Reconnect.Reset();
             return true;
@@ -315,7 +329,8 @@ namespace IxraTra.Services
             ClientPipe.SendString("{4813205F-8391-4FC1-9083-3BA0FC53E7C2}", out isfaild);
             if (isfaild) { isfaild = RefreshInitClientService(); return; }
 
-            HelperExtentions.WaitingWhile(() => PipeCommands.OpenVpn_RemoveRefuseRun.IsWaitingResult);
+            HelperExtentions.WaitingWhile(() => PipeCommands.OpenVpn_RemoveRefuseRun.IsWaitingResult && ClientPipe.IsConnected);
+            isfaild = PipeCommands.OpenVpn_RemoveRefuseRun.IsWaitingResult;
             PipeCommands.OpenVpn_RemoveRefuseRun.Reset();
         }
         public void OpenVpn_Dispose(out bool isfaild)
@@ -323,7 +338,8 @@ namespace IxraTra.Services
             ClientPipe.SendString("{37F86956-118C-4F5D-8B8C-A999EA7A4D9C}", out isfaild);
             if (isfaild) { isfaild = RefreshInitClientService(); return; }
 
-            HelperExtentions.WaitingWhile(() => PipeCommands.OpenVpn_Dispose.IsWaitingResult);
+            HelperExtentions.WaitingWhile(() => PipeCommands.OpenVpn_Dispose.IsWaitingResult && ClientPipe.IsConnected);
+            isfaild = PipeCommands.OpenVpn_Dispose.IsWaitingResult;
             PipeCommands.OpenVpn_Dispose.Reset();
         }
 
@@ -366,7 +382,8 @@ namespace IxraTra.Services
             // split into extra fields.
             ClientPipe.SendString("{75032298-3017-490F-863B-31378C470933}" + Splitter + path + Splitter + contents, out isfaild);
             if (isfaild) { isfaild = RefreshInitClientService(); return; };
-            HelperExtentions.WaitingWhile(() => PipeCommands.ovpn_Write.IsWaitingResult);
+            HelperExtentions.WaitingWhile(() => PipeCommands.ovpn_Write.IsWaitingResult && ClientPipe.IsConnected);
+            isfaild = PipeCommands.ovpn_Write.IsWaitingResult;
             PipeCommands.ovpn_Write.Reset();
         }
 

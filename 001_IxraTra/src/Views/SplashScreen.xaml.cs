@@ -53,12 +53,16 @@ namespace IxraTra.Views
             // Resolved from the current working directory, not the executable's folder.
             proc.StartInfo.FileName = Path.Combine(Directory.GetCurrentDirectory(), "IxraTraService", "IxraTraService.exe");
             proc.StartInfo.Arguments = $"start";
-            // This verb asks for elevation; declining makes Start throw.
+            // This verb asks for elevation; declining makes Start throw, and the splash then closes.
             proc.StartInfo.Verb = "runas";
-            proc.Start();
-            // Blocks the UI thread until the service command returns.
-            proc.WaitForExit();
-            proc.Close();
+            try
+            {
+                proc.Start();
+                // Blocks the UI thread until the service command returns.
+                proc.WaitForExit();
+            }
+            catch (Win32Exception) { }
+            finally { proc.Close(); }
         }
         private async void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {

@@ -14,6 +14,8 @@ namespace Fortify.Core.PipeService.PipeServiceAction
         private readonly object writeLock = new object();
         protected PipeStream Pipe { get; set; }
 
+        public bool IsConnected => Pipe != null && Pipe.IsConnected;
+
         public event PipeServiceEvent<PipeServiceInfo> OnReceived;
         public event PipeServiceEvent<PipeServiceInfo> OnClosed;
 
