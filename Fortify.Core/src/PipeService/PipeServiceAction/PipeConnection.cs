@@ -68,7 +68,7 @@ namespace Fortify.Core.PipeService.PipeServiceAction
             {
                 lock (writeLock)
                 {
-                    if (Pipe == null || !Pipe.IsConnected)
+                    if (!IsConnected)
                         return false;
                     Pipe.Write(message, 0, message.Length);
                     Pipe.Flush();
