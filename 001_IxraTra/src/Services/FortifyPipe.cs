@@ -144,8 +144,8 @@ namespace IxraTra.Services
                         // that point.
                         if (data.StartsWith("{6993B6EE-02DE-456D-812B-A0526286C845}")) OnConnectingChanged(data.Split(new string[] { Splitter }, StringSplitOptions.None)[1]);
                         else if (data.StartsWith("{B94E3E5B-DF86-4135-A808-A21F47BDB57B}")) OnConnectedChanged(data.Split(new string[] { Splitter }, StringSplitOptions.None)[1]);
-                        else if (data.StartsWith("{85B7DF6B-353B-4261-B5C3-09138AD85B9D}")) OnReconnectedChanged(data.Split(new string[] { Splitter }, StringSplitOptions.None)[1]);
-                        else if (data.StartsWith("{3D7AFFF3-B4C0-435A-8031-FAAD5DF935B4}")) OnDisConnectedChanged(data.Split(new string[] { Splitter }, StringSplitOptions.None)[1]);
+                        else if (data.StartsWith("{85B7DF6B-353B-4261-B5C3-09138AD85B9D}")) OnReconnectingChanged(data.Split(new string[] { Splitter }, StringSplitOptions.None)[1]);
+                        else if (data.StartsWith("{3D7AFFF3-B4C0-435A-8031-FAAD5DF935B4}")) OnDisconnectedChanged(data.Split(new string[] { Splitter }, StringSplitOptions.None)[1]);
                         else if (data.StartsWith("{1A72177F-0475-44B7-BAA4-479EA9EC32F4}")) OnEndCycleChanged(data.Split(new string[] { Splitter }, StringSplitOptions.None)[1]);
                         else if (data.StartsWith("{3A768097-2C49-4559-A747-157A197D846D}")) OnCorruptedChanged(data.Split(new string[] { Splitter }, StringSplitOptions.None)[1]);
                         break;
@@ -358,14 +358,11 @@ namespace IxraTra.Services
 
         event Action<string> _OnReconnecting;
         public event Action<string> OnReconnecting { add => _OnReconnecting += value; remove => _OnReconnecting -= value; }
-        /// <summary>
-        /// Raises OnReconnecting; the handler's name differs from the event's.
-        /// </summary>
-        private void OnReconnectedChanged(string info) { _OnReconnecting?.Invoke(info); }
+        private void OnReconnectingChanged(string info) { _OnReconnecting?.Invoke(info); }
 
         event Action<string> _OnDisconnected;
         public event Action<string> OnDisconnected { add => _OnDisconnected += value; remove => _OnDisconnected -= value; }
-        private void OnDisConnectedChanged(string info) { _OnDisconnected?.Invoke(info); }
+        private void OnDisconnectedChanged(string info) { _OnDisconnected?.Invoke(info); }
 
         event Action<string> _OnEndCycle;
         public event Action<string> OnEndCycle { add => _OnEndCycle += value; remove => _OnEndCycle -= value; }

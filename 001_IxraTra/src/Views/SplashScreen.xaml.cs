@@ -52,7 +52,7 @@ namespace IxraTra.Views
 
             // Resolved from the current working directory, not the executable's folder.
             proc.StartInfo.FileName = Path.Combine(Directory.GetCurrentDirectory(), "IxraTraService", "IxraTraService.exe");
-            proc.StartInfo.Arguments = $"start";
+            proc.StartInfo.Arguments = "start";
             // This verb asks for elevation; declining makes Start throw, and the splash then closes.
             proc.StartInfo.Verb = "runas";
             try

@@ -30,7 +30,7 @@ namespace Fortify.Core.IxraTraService.Core
 
         public Task StartAsync()
         {
-            ServerPipe = new Server("FortifyPipe", p =>
+            ServerPipe = new Server(Configuration.WindowsServiceConfig.NamedPipeName, p =>
             {
                 p.StartStringReaderAsync();
             });
